@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CameraPoint : MonoBehaviour
+{
+	public float distance;
+	private float speed;
+	public CameraPoint()
+	{
+		speed = (float)80;
+	}
+	public virtual void Start()
+	{
+		speed = (float)80;
+	}
+	public virtual void Update()
+	{
+		bool gg = true;
+		if(Controller.can_play == gg && !Player.crashed)
+		{
+			// Under turbo the camera eases back by up to about 4 units, at 8 per second, and
+			// returns at the same rate when turbo ends.
+			if(Player.turbo == gg && !(distance >= 4))
+			{
+				distance += (float)8 * Time.deltaTime;
+				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z - ((float)8 * Time.deltaTime));
+			}
+			if(!Player.turbo && !(distance <= 0))
+			{
+				distance -= (float)8 * Time.deltaTime;
+				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + ((float)8 * Time.deltaTime));
+			}
+		}
+		// After a crash the camera drifts forward, starting at 80 and slowing by 10 per second, so
+		// it stops after 8 s and about 320 units.
+		if(Player.crashed == gg)
+		{
+			transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + (speed * Time.deltaTime));
+			speed -= (float)10 * Time.deltaTime;
+			if(!(speed >= 0))
+			speed = (float)0;
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

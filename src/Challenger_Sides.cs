@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class Challenger_Sides : MonoBehaviour
+{
+	[NonSerialized]
+	public static int crash_check;
+	public GameObject spark;
+	public bool can_spark;
+	public GameObject player;
+	public Challenger_Sides()
+	{
+		can_spark = true;
+	}
+	static Challenger_Sides()
+	{
+	}
+	/// <summary>
+	/// The counter is static, so every instance that starts resets the shared count to zero.
+	/// </summary>
+	public virtual void Start()
+	{
+		crash_check = 0;
+		player = GameObject.Find("Player");
+	}
+	public virtual void OnTriggerStay( Collider other )
+	{
+		bool gg = true;
+		if(other.transform.tag == "player" && can_spark == gg)
+		{
+			can_spark = false;
+			StartCoroutine(Spark());
+		}
+	}
+	/// <summary>
+	/// If play is off, can_spark is never reset, and this side stops sparking for good.
+	/// </summary>
+	public virtual IEnumerator Spark()
+	{
+		bool gg = true;
+		if(Controller.can_play == gg)
+		{
+			crash_check++;
+			GameObject spark_obj = Instantiate(spark);
+			spark_obj.transform.position = transform.position;
+			yield return new WaitForSeconds((float)0.4f);
+			can_spark = gg;
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}
