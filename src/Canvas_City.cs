@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Canvas_City : MonoBehaviour
+{
+	[NonSerialized]
+	public static int city = 1;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Distance_Controller : MonoBehaviour
+{
+	[NonSerialized]
+	public static int distance;
+}
