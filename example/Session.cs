@@ -78,14 +78,16 @@ public class Session
 	{
 		var player = scene.player.transform.position;
 		var rival = UnityEngine.Object.FindObjectsOfType<Challenger>().FirstOrDefault();
+		var scenery = UnityEngine.Object.FindObjectsOfType<Random_Flip>();
 		return string.Format(CultureInfo.InvariantCulture,
-			"t={0:0.00} z={1:0.0} x={2:0.00} speed={3:0} actual={4:0.0} turbo={5} braking={6} crashed={7} brake_light={8} turbo_light={9} camera={10:0.0} score={11} money={12} city={13} cars={14} bullets={15} segments={16} pickups={17} challenger={18} finish={19} shop={20}",
+			"t={0:0.00} z={1:0.0} x={2:0.00} speed={3:0} actual={4:0.0} turbo={5} braking={6} crashed={7} brake_light={8} turbo_light={9} camera={10:0.0} score={11} money={12} city={13} cars={14} bullets={15} segments={16} pickups={17} scenery={18} challenger={19} finish={20} shop={21}",
 			frames / 60.0, player.z, player.x, Player.speed, Player.speed_actual, Bit(Player.turbo), Bit(Player.braking), Bit(Player.crashed),
 			Bit(scene.brake_light.enabled), Bit(scene.turbo_light.enabled), scene.camera_point.transform.position.z - player.z,
 			Controller.score, Controller.money, Canvas_City.city, UnityEngine.Object.FindObjectsOfType<Vehicle>().Length,
 			UnityEngine.Object.FindObjectsOfType<Bullet>().Length, UnityEngine.Object.FindObjectsOfType<Level>().Length,
 			UnityEngine.Object.FindObjectsOfType<PowerUp_Star>().Length + UnityEngine.Object.FindObjectsOfType<Times>().Length,
-			rival == null ? "none" : rival.transform.position.z.ToString("0.0", CultureInfo.InvariantCulture) + (rival.crashed ? "(wrecked)" : ""),
+			scenery.Count(flip => flip.transform.localScale.x < 0) + "/" + scenery.Length,
+			rival == null ? "none" : string.Format(CultureInfo.InvariantCulture, "{0:0.0}@x{1:0.00}{2}", rival.transform.position.z, rival.transform.position.x, rival.crashed ? "(wrecked)" : ""),
 			Bit(Mission_Moto.crossed_finishline), Bit(GameObject.Find("menu_shop")));
 	}
 
