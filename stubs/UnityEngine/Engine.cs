@@ -47,13 +47,12 @@ namespace UnityEngine
 					if (behaviour.started && obj.activeInHierarchy)
 						Call(behaviour, "Update");
 			foreach (var routine in routines.ToList())
-				if (routine.frame < frame && time >= routine.resume - 1e-6 && !routine.owner.gameObject.destroyed)
+				if (routine.frame < frame && time >= routine.resume - 1e-6)
 					Step(routine);
 			foreach (var obj in to_destroy.ToList())
 				Remove(obj);
 			to_destroy.Clear();
 			routines.RemoveAll(routine => routine.owner.gameObject.destroyed);
-			touching.RemoveWhere(pair => pair.Item1.gameObject.destroyed || pair.Item2.gameObject.destroyed);
 		}
 
 		/// <summary>Forgets every object, coroutine and input, for a fresh scene.</summary>
