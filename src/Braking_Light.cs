@@ -9,10 +9,9 @@ public class Braking_Light : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool gg = true;
 		// The renderer is on exactly while braking is true.
-		if(Player.braking == gg)
-		gameObject.GetComponent<Renderer>().enabled = gg; 
+		if(Player.braking)
+		gameObject.GetComponent<Renderer>().enabled = true; 
 		if(!Player.braking)
 		gameObject.GetComponent<Renderer>().enabled = false; 
 	}

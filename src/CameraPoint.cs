@@ -16,12 +16,11 @@ public class CameraPoint : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool gg = true;
-		if(Controller.can_play == gg && !Player.crashed)
+		if(Controller.can_play && !Player.crashed)
 		{
 			// Under turbo the camera eases back by up to about 4 units, at 8 per second, and
 			// returns at the same rate when turbo ends.
-			if(Player.turbo == gg && !(distance >= 4))
+			if(Player.turbo && !(distance >= 4))
 			{
 				distance += (float)8 * Time.deltaTime;
 				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z - ((float)8 * Time.deltaTime));
@@ -34,7 +33,7 @@ public class CameraPoint : MonoBehaviour
 		}
 		// After a crash the camera drifts forward, starting at 80 and slowing by 10 per second, so
 		// it stops after 8 s and about 320 units.
-		if(Player.crashed == gg)
+		if(Player.crashed)
 		{
 			transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + (speed * Time.deltaTime));
 			speed -= (float)10 * Time.deltaTime;

@@ -61,7 +61,6 @@ public class Challenger : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool gg = true;
 		speed_show = speed;
 		if(!Player.crashed)
 		{
@@ -69,7 +68,7 @@ public class Challenger : MonoBehaviour
 			speed += 20 * Time.deltaTime;
 			if(!(speed <= speed_max))
 			speed -= 20 * Time.deltaTime;
-			if(crashed == gg)
+			if(crashed)
 			speed = (float)0;
 			transform.parent.transform.position = new Vector3(transform.parent.transform.position.x,transform.parent.transform.position.y,transform.parent.transform.position.z + (speed * Time.deltaTime));
 			// Beyond 50 ahead of the player the target drops to player max + 10. Within 40 it

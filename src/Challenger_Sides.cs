@@ -27,8 +27,7 @@ public class Challenger_Sides : MonoBehaviour
 	}
 	public virtual void OnTriggerStay( Collider other )
 	{
-		bool gg = true;
-		if(other.transform.tag == "player" && can_spark == gg)
+		if(other.transform.tag == "player" && can_spark)
 		{
 			can_spark = false;
 			StartCoroutine(Spark());
@@ -39,14 +38,13 @@ public class Challenger_Sides : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Spark()
 	{
-		bool gg = true;
-		if(Controller.can_play == gg)
+		if(Controller.can_play)
 		{
 			crash_check++;
 			GameObject spark_obj = Instantiate(spark);
 			spark_obj.transform.position = transform.position;
 			yield return new WaitForSeconds((float)0.4f);
-			can_spark = gg;
+			can_spark = true;
 		}
 	}
 	public virtual void Main()

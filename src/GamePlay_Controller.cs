@@ -22,10 +22,9 @@ public class GamePlay_Controller : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool gg = true;
 		// Any left click or tap enables play, and it is never set back to false here.
 		if(Input.GetMouseButtonDown(0))
-		Controller.can_play = gg;
+		Controller.can_play = true;
 	}
 	public virtual void Main()
 	{

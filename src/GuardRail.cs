@@ -24,8 +24,7 @@ public class GuardRail : MonoBehaviour
 	}
 	public virtual void OnTriggerStay( Collider other )
 	{
-		bool gg = true;
-		if(other.transform.tag == "player" && can_spark == gg)
+		if(other.transform.tag == "player" && can_spark)
 		{
 			can_spark = false;
 			StartCoroutine(Spark());
@@ -37,21 +36,20 @@ public class GuardRail : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Spark()
 	{
-		bool gg = true;
-		if(crash_check < 6 && Controller.can_play == gg)
+		if(crash_check < 6 && Controller.can_play)
 		{
 			crash_check++;
 			GameObject spark_obj = Instantiate(spark);
 			spark_obj.transform.position = transform.position;
 			yield return new WaitForSeconds((float)0.2f);
-			can_spark = gg;
+			can_spark = true;
 		}
 		else
 		{
 			// When play is off, nothing is sent, but the counter still resets.
-			if(Controller.can_play == gg)
+			if(Controller.can_play)
 			player.SendMessage("Crash",SendMessageOptions.DontRequireReceiver);
-			can_spark = gg;
+			can_spark = true;
 			crash_check = 0;
 		}
 	}

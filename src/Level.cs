@@ -31,11 +31,9 @@ public class Level : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var turn = true;
-
 		if (transform.position.z < (player.transform.position.z + 200))
 		{
-			if (can_create == turn)
+			if (can_create)
 			{
 				if (!level_created)
 				{					
@@ -55,7 +53,7 @@ public class Level : MonoBehaviour
 		}
 		
 		// Menu segments linger until 1600 behind the player; game segments are removed at 800.
-		if (mainmenu == turn)
+		if (mainmenu)
 		{
 			if (transform.position.z < (player.transform.position.z - 1600))
 			{

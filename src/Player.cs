@@ -36,14 +36,13 @@ public class Player : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool gg = true;
 		var delta_position = transform.position;
 		// The asked speed: none before play or after a crash, 40 more under turbo.
 		speed = 0;
-		if(Controller.can_play == gg && !crashed)
+		if(Controller.can_play && !crashed)
 		{
 			speed = speed_max;
-			if(turbo == gg)
+			if(turbo)
 			speed = speed_max + 40;
 			if(Input.GetKey(KeyCode.LeftArrow))
 			delta_position.x -= 20 * Time.deltaTime;

@@ -19,8 +19,6 @@ public class PowerUp_Star : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		var turn = true;
-		
 		if (other.gameObject.tag == "player")
 		{
 			// Small and big stars send different score messages, so exactly one fires per pickup.
@@ -28,7 +26,7 @@ public class PowerUp_Star : MonoBehaviour
 			{
 				other.SendMessage("Score_M",SendMessageOptions.DontRequireReceiver);
 			}
-			if (big == turn)
+			if (big)
 			{
 				other.SendMessage("Score_G",SendMessageOptions.DontRequireReceiver);
 			}

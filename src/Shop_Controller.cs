@@ -22,7 +22,6 @@ public class Shop_Controller : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Open_Shop()
 	{
-		bool gg = true;
 		can_open = false;
 		yield return new WaitForSeconds((float)0.4f);
 		// The name check stops a second menu from being created if one named "menu_shop" already
@@ -34,7 +33,7 @@ public class Shop_Controller : MonoBehaviour
 			menu_shop_clone.transform.parent = transform;
 		}
 		yield return new WaitForSeconds((float)0.4f);
-		can_open = gg;
+		can_open = true;
 	}
 	public virtual void Main()
 	{

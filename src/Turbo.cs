@@ -12,10 +12,9 @@ public class Turbo : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool gg = true;
 		// The light shows only while turbo is on during play.
-		if(Player.turbo == gg && Controller.can_play == gg)
-		GetComponent<Renderer>().enabled = gg; 
+		if(Player.turbo && Controller.can_play)
+		GetComponent<Renderer>().enabled = true; 
 		else
 		GetComponent<Renderer>().enabled = false; 
 	}

@@ -14,13 +14,11 @@ public class Turn_Light : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Blink()
 	{
-		var turn = true;
-		
 		while (true)
 		{
 			yield return new WaitForSeconds(0.1f);
 
-			if (GetComponent<Renderer>().enabled == turn)
+			if (GetComponent<Renderer>().enabled)
 			{
 				GetComponent<Renderer>().enabled = false;
 			}

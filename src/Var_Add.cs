@@ -10,10 +10,9 @@ public class Var_Add : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		bool gg = true;
 		// Wipes every saved preference before adding the grant, so all other saved progress is
 		// lost.
-		if(full == gg)
+		if(full)
 		{
 			PlayerPrefs.DeleteAll();
 			Controller.money += 10000000;

@@ -69,8 +69,6 @@ public class Vehicle : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var yes = true;		
-		
 		var delta_position = gameObject.transform.parent.transform.position;
 		delta_position.z = (gameObject.transform.parent.transform.position.z + (speed * Time.deltaTime));
 
@@ -88,7 +86,7 @@ public class Vehicle : MonoBehaviour
 			Destroy(gameObject.transform.parent.gameObject);
 		}
 
-		if (turn == yes)
+		if (turn)
 		{
 			if (Canvas_GameMode.way == 2)
 			{
@@ -96,7 +94,7 @@ public class Vehicle : MonoBehaviour
 				// the opposite side.
 				if (gameObject.transform.parent.transform.position.x > -2.94f)
 				{
-					if (turn_right == yes)
+					if (turn_right)
 					{
 						turn_light_right.SetActive(true);
 						turn_light_left.SetActive(false);
@@ -122,7 +120,7 @@ public class Vehicle : MonoBehaviour
 			}
 			else
 			{
-				if (turn_right == yes)
+				if (turn_right)
 				{
 					turn_light_right.SetActive(true);
 					turn_light_left.SetActive(false);

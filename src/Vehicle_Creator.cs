@@ -41,8 +41,6 @@ public class Vehicle_Creator : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var turn = true;
-		
 		var delta_position = transform.position;
 		delta_position.z = (player.transform.position.z + distance_from_player);
 
@@ -82,7 +80,7 @@ public class Vehicle_Creator : MonoBehaviour
 		// play resumes.
 		if (transform.position.z > (mark + distance))
 		{
-			if (Controller.can_play == turn)
+			if (Controller.can_play)
 			{
 				mark = transform.position.z;
 
@@ -93,9 +91,7 @@ public class Vehicle_Creator : MonoBehaviour
 
 	public virtual void Create()
 	{
-		var turn = true;
-
-		if (Controller.can_play == turn)
+		if (Controller.can_play)
 		{
 			// No car is spawned at speeds of 80 or below, but the lane is still re-rolled.
 			if (!(Player.speed_actual <= 80))

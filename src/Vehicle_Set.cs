@@ -33,13 +33,11 @@ public class Vehicle_Set : MonoBehaviour
 
 	public virtual IEnumerator Create()
 	{
-		var turn = true;		
-		
 		while (true)
 		{
 			yield return new WaitForSeconds(Random.Range(1f,3f));
 
-			if (Controller.can_play == turn)
+			if (Controller.can_play)
 			{
 				// object_qty must not exceed the array length, or indexing throws.
 				var object_qty = Instantiate(@object[Random.Range(0,this.object_qty)]);

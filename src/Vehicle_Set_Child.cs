@@ -28,9 +28,7 @@ public class Vehicle_Set_Child : MonoBehaviour
 
 	public virtual void Create()
 	{		
-		var turn = true;
-		
-		if (Controller.can_play == turn)
+		if (Controller.can_play)
 		{
 			// Speeds of 40 or below spawn nothing; this checks Player.speed, not speed_actual.
 			if (!(Player.speed <= 40))

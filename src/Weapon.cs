@@ -26,11 +26,9 @@ public class Weapon : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var turn = true;
-		
 		// A flag whose weapon number matches no Weapon stays raised until some Weapon's Start
 		// clears it.
-		if (shoot_01 == turn)
+		if (shoot_01)
 		{
 			if (weapon == 1)
 			{
@@ -39,7 +37,7 @@ public class Weapon : MonoBehaviour
 				Shoot_01();
 			}
 		}
-		if (shoot_02 == turn)
+		if (shoot_02)
 		{
 			if (weapon == 2)
 			{
