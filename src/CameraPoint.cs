@@ -8,11 +8,11 @@ public class CameraPoint : MonoBehaviour
 	private float speed;
 	public CameraPoint()
 	{
-		speed = (float)80;
+		speed = 80;
 	}
 	public virtual void Start()
 	{
-		speed = (float)80;
+		speed = 80;
 	}
 	public virtual void Update()
 	{
@@ -22,13 +22,13 @@ public class CameraPoint : MonoBehaviour
 			// returns at the same rate when turbo ends.
 			if(Player.turbo && !(distance >= 4))
 			{
-				distance += (float)8 * Time.deltaTime;
-				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z - ((float)8 * Time.deltaTime));
+				distance += 8 * Time.deltaTime;
+				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z - (8 * Time.deltaTime));
 			}
 			if(!Player.turbo && !(distance <= 0))
 			{
-				distance -= (float)8 * Time.deltaTime;
-				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + ((float)8 * Time.deltaTime));
+				distance -= 8 * Time.deltaTime;
+				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + (8 * Time.deltaTime));
 			}
 		}
 		// After a crash the camera drifts forward, starting at 80 and slowing by 10 per second, so
@@ -36,9 +36,9 @@ public class CameraPoint : MonoBehaviour
 		if(Player.crashed)
 		{
 			transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + (speed * Time.deltaTime));
-			speed -= (float)10 * Time.deltaTime;
+			speed -= 10 * Time.deltaTime;
 			if(!(speed >= 0))
-			speed = (float)0;
+			speed = 0;
 		}
 	}
 	public virtual void Main()

@@ -26,7 +26,7 @@ public class Challenger : MonoBehaviour
 	public GameObject effect_score_big;
 	public Challenger()
 	{
-		speed = (float)40;
+		speed = 40;
 		speed_actual = 40;
 		speed_max = 140;
 		position = 1;
@@ -47,12 +47,12 @@ public class Challenger : MonoBehaviour
 		life = 10;
 		// Range(1,4) yields 1 to 3. position is not read again in this class.
 		position = UnityEngine.Random.Range(1,4);
-		speed = (float)120;
+		speed = 120;
 		speed_actual = 120;
 		speed_max = 140;
 		// The challenger cruises 36 above the player's top speed. For example, a player max of 100
 		// gives 136.
-		speed_max = (float)Player.speed_max + 40 - 4;
+		speed_max = Player.speed_max + 40 - 4;
 		crashed = false;
 	}
 	/// <summary>
@@ -69,14 +69,14 @@ public class Challenger : MonoBehaviour
 			if(!(speed <= speed_max))
 			speed -= 20 * Time.deltaTime;
 			if(crashed)
-			speed = (float)0;
+			speed = 0;
 			transform.parent.transform.position = new Vector3(transform.parent.transform.position.x,transform.parent.transform.position.y,transform.parent.transform.position.z + (speed * Time.deltaTime));
 			// Beyond 50 ahead of the player the target drops to player max + 10. Within 40 it
 			// rises to player max + 60. Between those two distances the last target holds.
 			if(!(transform.parent.transform.position.z <= player.transform.position.z + 50))
-			speed_max = (float)Player.speed_max + 40 - 30;
+			speed_max = Player.speed_max + 40 - 30;
 			if(!(transform.parent.transform.position.z > player.transform.position.z + 40))
-			speed_max = (float)Player.speed_max + 40 + 20;
+			speed_max = Player.speed_max + 40 + 20;
 			// Clamps the challenger to 600 ahead at most. It is held at least 30 ahead while it is
 			// still running.
 			if(!(transform.parent.transform.position.z <= player.transform.position.z + 600))
@@ -86,7 +86,7 @@ public class Challenger : MonoBehaviour
 		}
 		else
 		if(!crashed)
-		transform.parent.transform.position = new Vector3(transform.parent.transform.position.x,transform.parent.transform.position.y,transform.parent.transform.position.z + ((float)180 * Time.deltaTime));
+		transform.parent.transform.position = new Vector3(transform.parent.transform.position.x,transform.parent.transform.position.y,transform.parent.transform.position.z + (180 * Time.deltaTime));
 		if(!(transform.parent.transform.position.x <= limit_right))
 		transform.parent.transform.position = new Vector3(limit_right,transform.parent.transform.position.y,transform.parent.transform.position.z);
 		if(!(transform.parent.transform.position.x >= limit_left))
@@ -106,7 +106,7 @@ public class Challenger : MonoBehaviour
 			other.transform.position = new Vector3(other.transform.position.x + (40 * Time.deltaTime),other.transform.position.y,other.transform.position.z);
 
 			crashed = true;
-			speed = (float)0;
+			speed = 0;
 		}
 		if(other.transform.tag == "bullet")
 		{
@@ -124,7 +124,7 @@ public class Challenger : MonoBehaviour
 					nok = Instantiate(effect_hit_big);
 					nok.transform.position = transform.position;
 					crashed = true;
-					speed = (float)0;
+					speed = 0;
 					Instantiate(effect_score_big);
 					StartCoroutine(Create_Challenger());
 				}
@@ -137,9 +137,9 @@ public class Challenger : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Create_Challenger()
 	{
-		yield return new WaitForSeconds((float)UnityEngine.Random.Range(1,6));
+		yield return new WaitForSeconds(UnityEngine.Random.Range(1,6));
 		GameObject challenger_obj = Instantiate(challenger);
-		challenger_obj.transform.position = new Vector3(challenger_obj.transform.position.x,challenger_obj.transform.position.y,transform.position.z + (float)UnityEngine.Random.Range(600,800));
+		challenger_obj.transform.position = new Vector3(challenger_obj.transform.position.x,challenger_obj.transform.position.y,transform.position.z + UnityEngine.Random.Range(600,800));
 		Destroy(transform.parent.gameObject);
 	}
 	public virtual void Main()

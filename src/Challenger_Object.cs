@@ -34,7 +34,7 @@ public class Challenger_Object : MonoBehaviour
 	public virtual void Start()
 	{
 		player = GameObject.Find("Player");
-		transform.position = new Vector3(transform.position.x,transform.position.y,player.transform.position.z + (float)UnityEngine.Random.Range(240,340));
+		transform.position = new Vector3(transform.position.x,transform.position.y,player.transform.position.z + UnityEngine.Random.Range(240,340));
 		// Range(1,5) yields 1 to 4, one of four preset x positions. Lanes 3 and 4 share the same
 		// default x.
 		position = UnityEngine.Random.Range(1,5);

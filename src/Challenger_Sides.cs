@@ -43,7 +43,7 @@ public class Challenger_Sides : MonoBehaviour
 			crash_check++;
 			GameObject spark_obj = Instantiate(spark);
 			spark_obj.transform.position = transform.position;
-			yield return new WaitForSeconds((float)0.4f);
+			yield return new WaitForSeconds(0.4f);
 			can_spark = true;
 		}
 	}

@@ -41,7 +41,7 @@ public class GuardRail : MonoBehaviour
 			crash_check++;
 			GameObject spark_obj = Instantiate(spark);
 			spark_obj.transform.position = transform.position;
-			yield return new WaitForSeconds((float)0.2f);
+			yield return new WaitForSeconds(0.2f);
 			can_spark = true;
 		}
 		else

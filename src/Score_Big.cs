@@ -14,7 +14,7 @@ public class Score_Big : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)0.8f);
+		yield return new WaitForSeconds(0.8f);
 		Controller.score += 1000;
 		Destroy(transform.parent.gameObject);
 	}

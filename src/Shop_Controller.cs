@@ -23,7 +23,7 @@ public class Shop_Controller : MonoBehaviour
 	public virtual IEnumerator Open_Shop()
 	{
 		can_open = false;
-		yield return new WaitForSeconds((float)0.4f);
+		yield return new WaitForSeconds(0.4f);
 		// The name check stops a second menu from being created if one named "menu_shop" already
 		// exists.
 		if(!GameObject.Find("menu_shop"))
@@ -32,7 +32,7 @@ public class Shop_Controller : MonoBehaviour
 			menu_shop_clone.transform.name = "menu_shop";
 			menu_shop_clone.transform.parent = transform;
 		}
-		yield return new WaitForSeconds((float)0.4f);
+		yield return new WaitForSeconds(0.4f);
 		can_open = true;
 	}
 	public virtual void Main()

@@ -8,14 +8,14 @@ public class Star : MonoBehaviour
 	private float speed;
 	public Star()
 	{
-		speed = (float)8;
+		speed = 8;
 	}
 	/// <summary>
 	/// Lives about 0.02 s, roughly one frame.
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)0.02f);
+		yield return new WaitForSeconds(0.02f);
 		Destroy(gameObject);
 	}
 	public virtual void Update()
