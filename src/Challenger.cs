@@ -94,8 +94,8 @@ public class Challenger : MonoBehaviour
 	}
 	public virtual void OnTriggerStay( Collider other )
 	{
-		GameObject ok;
-		GameObject nok;
+		GameObject hit;
+		GameObject hit_big;
 		if(other.transform.tag == "player")
 		{
 			// Pushes the player sideways away from the challenger at 40 per second while they
@@ -110,8 +110,8 @@ public class Challenger : MonoBehaviour
 		}
 		if(other.transform.tag == "bullet")
 		{
-			ok = Instantiate(effect_hit);
-			ok.transform.position = other.transform.position;
+			hit = Instantiate(effect_hit);
+			hit.transform.position = other.transform.position;
 			Destroy(other.gameObject);
 			// life starts at 10, so the challenger breaks only on the 11th hit. Later hits are
 			// ignored once it has crashed.
@@ -121,8 +121,8 @@ public class Challenger : MonoBehaviour
 			{
 				if(!crashed)
 				{
-					nok = Instantiate(effect_hit_big);
-					nok.transform.position = transform.position;
+					hit_big = Instantiate(effect_hit_big);
+					hit_big.transform.position = transform.position;
 					crashed = true;
 					speed = 0;
 					Instantiate(effect_score_big);

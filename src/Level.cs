@@ -43,9 +43,8 @@ public class Level : MonoBehaviour
 					
 					var level = Instantiate(this.level[Random.Range(0,level_qty)]);
 
-					var z = transform.position.z + distance;
 					var delta_position = level.transform.position;
-					delta_position.z = (z);
+					delta_position.z = (transform.position.z + distance);
 
 					level.transform.position = delta_position;
 				}

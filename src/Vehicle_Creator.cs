@@ -96,18 +96,17 @@ public class Vehicle_Creator : MonoBehaviour
 			// No car is spawned at speeds of 80 or below, but the lane is still re-rolled.
 			if (!(Player.speed_actual <= 80))
 			{
-				var object_qty = Instantiate(@object[Random.Range(0,this.object_qty)]);
+				var object_clone = Instantiate(@object[Random.Range(0,object_qty)]);
 				
-				var delta_position = object_qty.transform.position;
+				var delta_position = object_clone.transform.position;
 				delta_position.x = (transform.position.x);
 				
-				object_qty.transform.position = delta_position;
+				object_clone.transform.position = delta_position;
 
-				var z = transform.position.z;
-				var delta_position_01 = object_qty.transform.position;
-				delta_position_01.z = (z);
+				var delta_position_01 = object_clone.transform.position;
+				delta_position_01.z = (transform.position.z);
 				
-				object_qty.transform.position = delta_position_01;
+				object_clone.transform.position = delta_position_01;
 			}
 		}
 

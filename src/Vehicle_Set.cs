@@ -40,13 +40,12 @@ public class Vehicle_Set : MonoBehaviour
 			if (Controller.can_play)
 			{
 				// object_qty must not exceed the array length, or indexing throws.
-				var object_qty = Instantiate(@object[Random.Range(0,this.object_qty)]);
+				var object_clone = Instantiate(@object[Random.Range(0,object_qty)]);
 				
-				var z = transform.position.z;
-				var delta_position = object_qty.transform.position;
-				delta_position.z = (z);
+				var delta_position = object_clone.transform.position;
+				delta_position.z = (transform.position.z);
 				
-				object_qty.transform.position = delta_position;
+				object_clone.transform.position = delta_position;
 			}
 		}
 	}

@@ -33,18 +33,17 @@ public class Vehicle_Set_Child : MonoBehaviour
 			// Speeds of 40 or below spawn nothing; this checks Player.speed, not speed_actual.
 			if (!(Player.speed <= 40))
 			{	
-				var @object = Instantiate(this.@object[Random.Range(0,object_qty)]);
+				var object_clone = Instantiate(@object[Random.Range(0,object_qty)]);
 				
-				var delta_position = @object.transform.position;
+				var delta_position = object_clone.transform.position;
 				delta_position.x = (transform.position.x);
 				
-				@object.transform.position = delta_position;
+				object_clone.transform.position = delta_position;
 				
-				var z = transform.position.z;
-	            var delta_position_01 = @object.transform.position;
-	            delta_position_01.z = (z);	
+	            var delta_position_01 = object_clone.transform.position;
+	            delta_position_01.z = (transform.position.z);	
 				
-				@object.transform.position = delta_position_01;
+				object_clone.transform.position = delta_position_01;
 			}
 		}
 	}
