@@ -59,7 +59,7 @@ public class Scene
 		Make("Button_Shoot").AddComponent<Button_Shoot>();
 		var canvas_city = Make("Canvas_City");
 		canvas_city.AddComponent<Canvas_City>();
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < cities.Length; i++)
 		{
 			cities[i] = Make("Button_City " + (i + 1), canvas_city).AddComponent<Button_City>();
 			cities[i].city = i + 1;
@@ -72,13 +72,13 @@ public class Scene
 		var_add = Make("Var_Add").AddComponent<Var_Add>();
 
 		// Road: four segments of their own lengths, each spawning the next.
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < segments.Length; i++)
 			segments[i] = Prefab("Level " + (i + 1));
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < segments.Length; i++)
 			Segment(segments[i], 300 + i * 50, star);
 		var level_start = Make("Level_Start").AddComponent<Level_Start>();
 		level_start.level = segments;
-		level_start.level_qty = 4;
+		level_start.level_qty = segments.Length;
 
 		// Traffic.
 		car = Prefab("Car");
@@ -138,7 +138,7 @@ public class Scene
 	{
 		var level = segment.AddComponent<Level>();
 		level.level = segments;
-		level.level_qty = 4;
+		level.level_qty = segments.Length;
 		level.distance = length;
 		for (int i = -1; i <= 1; i += 2)
 		{

@@ -30,7 +30,7 @@ public class Session
 				Input.Release(Key(words));
 				break;
 			case "city":
-				scene.cities[Number(words, 1, 4) - 1].Click();
+				scene.cities[Number(words, 1, scene.cities.Length) - 1].Click();
 				break;
 			case "shop":
 				scene.shop_holder.SendMessage("Open_Shop", SendMessageOptions.DontRequireReceiver);
