@@ -5,8 +5,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One short test a job of ../shared/JOBS.md, then the rules they rest on, played through the example's scene.</summary>
-public class JobTests
+/// <summary>One short test for each thing the game does, then the rules they rest on, played through the example's scene.</summary>
+public class GameTests
 {
 	/// <summary>A fresh start of the program with no saved preferences, then the typed commands.</summary>
 	private static Session Play(params string[] commands)
