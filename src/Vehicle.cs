@@ -33,8 +33,7 @@ public class Vehicle : MonoBehaviour
 	{
 		player = GameObject.Find("Player");
 		
-		// On two-way roads, cars spawned left of x -4.6 get way 2; way is otherwise unused in the
-		// shown code.
+		// On two-way roads, cars spawned left of x -4.6 get way 2; nothing else reads way.
 		if (Canvas_GameMode.way == 2)
 		{
 			if (transform.position.x < -4.6f)
