@@ -280,7 +280,7 @@ public class GameTests
 		Assert.Equal(1500, Controller.score);
 		Assert.All(All<RotateObjects>(), r => Assert.True(r.transform.eulerAngles.y > 0));
 		var times = All<Times>().First();
-		Assert.InRange(times.transform.position.x, times.limit_left, times.limit_right);
+		Assert.InRange(times.transform.position.x, -12, 4);
 		session.scene.player.transform.position = times.transform.position;
 		session.Run("wait 0.05");
 		Assert.False(times);
